@@ -27,12 +27,13 @@ namespace Common.Log
         /// </summary>
         public static void WriteLog(MsgInfo msg)
         {
+            DateTime now = DateTime.Now;
             string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log");
             lock (WriteLock)
             {
                 Directory.CreateDirectory(folder);
-                File.AppendAllText(Path.Combine(folder, $"{DateTime.Now:yyyy-MM-dd}.log"),
-                    $"{DateTime.Now:yyyy-MM-dd HH:mm:ss.fff} [{msg.ErrLevel}] {msg.Caption} {msg.Content}{Environment.NewLine}");
+                File.AppendAllText(Path.Combine(folder, $"{now:yyyy-MM-dd}.log"),
+                    $"{now:yyyy-MM-dd HH:mm:ss.fff} [{msg.ErrLevel}] {msg.Caption} {msg.Content}{Environment.NewLine}");
             }
         }
     }
